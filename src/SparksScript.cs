@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class SparksScript : MonoBehaviour {
+	void Start () {
+		Destroy(gameObject, 1);
+	}
+}
