@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarSettings : MonoBehaviour {
+	public VehicleControls controls;
+	public RoundStats roundStats = new RoundStats();
+}

@@ -1,0 +1,5 @@
+public class RoundStats {
+	public int Kill;
+	public int Death;
+	public int Reward;
+}

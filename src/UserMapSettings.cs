@@ -1,0 +1,3 @@
+public class UserMapSettings {
+	public GameMode gameMode;
+}
