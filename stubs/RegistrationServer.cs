@@ -1,0 +1,35 @@
+// Stand-in for the registration web server: answers r.php?username=&password=&email= on 127.0.0.1 (a free port),
+// as a proxy is asked: "duplicate" when the name is already registered, else it keeps the user and answers "created".
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web;
+
+public class RegistrationServer {
+	readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+	readonly HashSet<string> users = new HashSet<string>();
+
+	public RegistrationServer () {
+		listener.Start();
+		Task.Run(Serve);
+	}
+
+	public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+	async Task Serve () {
+		while (true) {
+			using (TcpClient client = await listener.AcceptTcpClientAsync()) {
+				NetworkStream stream = client.GetStream();
+				StreamReader reader = new StreamReader(stream);
+				Uri url = new Uri(new Uri("http://localhost"), reader.ReadLine().Split(' ')[1]);
+				while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+				string answer = users.Add(HttpUtility.ParseQueryString(url.Query)["username"]) ? "created" : "duplicate";
+				stream.Write(Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + answer.Length + "\r\nConnection: close\r\n\r\n" + answer));
+			}
+		}
+	}
+}
