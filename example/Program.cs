@@ -1,5 +1,4 @@
-// Plays the engine's part in a run of the game: builds each scene's objects, adds the game's scripts,
-// presses their buttons, runs frames and prints what the player sees.
+// The engine's part: builds each scene, adds the game's scripts, presses their buttons, runs frames.
 using System;
 using System.Net;
 using System.Net.Http;
@@ -9,12 +8,8 @@ using UnityEngine.UI;
 
 static class Program {
 	static void Main (string[] args) {
-		RegistrationServer server = new RegistrationServer();
-		HttpClient.DefaultProxy = new WebProxy("127.0.0.1", server.Port);
-
-		StartSceneScript start = Host.Add<StartSceneScript>("StartScene");
-		Host.Frame();
-		start.BtnRegister();
+		HttpClient.DefaultProxy = new WebProxy("127.0.0.1", new RegistrationServer().Port);
+		Host.Add<StartSceneScript>("StartScene").BtnRegister();
 		Console.WriteLine("StartScene: Register -> " + Application.levelToLoad);
 
 		Host.Reset();
@@ -24,10 +19,7 @@ static class Program {
 		RegisterSceneScript register = Host.Add<RegisterSceneScript>("RegisterScene");
 		Host.Frame();
 		register.BtnRegister();
-		for (int i = 0; i < 500 && shown.text == "loading..."; i++) {
-			Thread.Sleep(10);
-			Host.Frame();
-		}
+		SpinWait.SpinUntil(() => { Host.Frame(); return shown.text != "loading..."; }, 5000);
 		Console.WriteLine("RegisterScene: " + shown.text + " -> " + Application.levelToLoad);
 
 		Host.Reset();
@@ -44,14 +36,10 @@ static class Program {
 		UI2DSprite properties = Host.Add<UI2DSprite>("CarProperties");
 		SelectCarSceneScript select = Host.Add<SelectCarSceneScript>("SelectCarScene", s => {
 			s.carPropertiesSprite = properties;
-			s.carProperties = new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+			s.carProperties = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
 		});
-		Host.Frame();
 		select.BtnRight();
-		for (int i = 0; i < 100; i++) Host.Frame();
 		select.BtnPlay();
-		RoomInfo room = PhotonNetwork.GetRoomList()[0];
-		Console.WriteLine("SelectCarScene: car " + PlayerPrefs.GetInt("currentCar") + ", camera at x " + Camera.main.transform.position.x
-			+ ", room " + room.name + " with " + room.playerCount + " player(s) -> " + Application.levelToLoad);
+		Console.WriteLine("SelectCarScene: car " + GameSettings.Instance.userCar + ", room " + PhotonNetwork.GetRoomList()[0].name + " -> " + Application.levelToLoad);
 	}
 }

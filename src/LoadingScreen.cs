@@ -9,7 +9,6 @@ public class LoadingScreen : MonoBehaviour {
 		Instance = this;
 	}
 
-	// Adds a dot a frame, up to three, while the level loads
 	public IEnumerator LabelUpdate () {
 		string text = label.text;
 		for (int dots = 0; ; dots = (dots + 1) % 4) {

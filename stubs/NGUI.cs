@@ -1,4 +1,4 @@
-// Stand-in for the NGUI widgets: the members the game calls, in their plainest working form.
+// Stand-in for the NGUI widgets: the members the game calls.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,10 +9,9 @@ public class UILabel : MonoBehaviour {
 
 public class EventDelegate {
 	public delegate void Callback ();
-	readonly Callback callback;
-	EventDelegate (Callback call) { callback = call; }
-	public static void Add (List<EventDelegate> list, Callback call) { list.Add(new EventDelegate(call)); }
-	public static void Execute (List<EventDelegate> list) { foreach (EventDelegate d in list.ToArray()) d.callback(); }
+	Callback callback;
+	public static void Add (List<EventDelegate> list, Callback call) { list.Add(new EventDelegate { callback = call }); }
+	public static void Execute (List<EventDelegate> list) { foreach (EventDelegate d in list) d.callback(); }
 }
 
 public class UISlider : MonoBehaviour {
@@ -35,14 +34,12 @@ public class UIBasicSprite : MonoBehaviour {
 	public void MarkAsChanged () { }
 }
 
-public class UI2DSprite : UIBasicSprite {
-	public Sprite sprite2D;
-}
+public class UI2DSprite : UIBasicSprite { public Sprite sprite2D; }
 
 // Keeps the scroll position that SetDragAmount gives it.
 public class UIScrollView : MonoBehaviour {
-	public float dragX, dragY;
-	public void SetDragAmount (float x, float y, bool updateScrollbars) { dragX = x; dragY = y; }
+	public float dragX;
+	public void SetDragAmount (float x, float y, bool updateScrollbars) { dragX = x; }
 	public void Press (bool pressed) { }
 	public void ResetPosition () { }
 }

@@ -1,5 +1,4 @@
-// Stand-in for Photon networking (PUN) and its cloud: this process is the whole network. Rooms live here,
-// RPCs call the view's own object, and what an owned view writes is read by the other views of its viewID.
+// Stand-in for Photon networking and its cloud: this process is the whole network.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -14,9 +13,7 @@ public enum PeerState { PeerCreated, JoinedLobby }
 
 public enum PhotonTargets { AllBuffered }
 
-public class RoomOptions {
-	public int maxPlayers;
-}
+public class RoomOptions { public int maxPlayers; }
 
 public class RoomInfo {
 	public string name;
@@ -41,24 +38,19 @@ public static class PhotonNetwork {
 
 	public static bool connectedAndReady { get { return connectionStateDetailed == PeerState.JoinedLobby; } }
 
-	public static bool ConnectUsingSettings (string gameVersion) {
-		connectionStateDetailed = PeerState.JoinedLobby;
-		return true;
-	}
+	public static void ConnectUsingSettings (string gameVersion) { connectionStateDetailed = PeerState.JoinedLobby; }
 
 	public static RoomInfo[] GetRoomList () { return rooms.ToArray(); }
 
-	public static bool JoinRoom (string roomName) {
+	public static void JoinRoom (string roomName) {
 		rooms.First(r => r.name == roomName).playerCount++;
 		SendToScene("OnJoinedRoom");
-		return true;
 	}
 
-	public static bool CreateRoom (string roomName, RoomOptions roomOptions, object typedLobby) {
+	public static void CreateRoom (string roomName, RoomOptions roomOptions, object typedLobby) {
 		rooms.Add(new RoomInfo { name = roomName, playerCount = 1, maxPlayers = roomOptions.maxPlayers });
 		SendToScene("OnCreatedRoom");
 		SendToScene("OnJoinedRoom");
-		return true;
 	}
 
 	public static void LoadLevel (string levelName) { Application.LoadLevel(levelName); }
@@ -70,7 +62,6 @@ public static class PhotonNetwork {
 	internal static void Reset () {
 		rooms.Clear();
 		connectionStateDetailed = PeerState.PeerCreated;
-		playerName = "";
 	}
 }
 
@@ -82,6 +73,7 @@ public class PhotonView : Photon.MonoBehaviour {
 		gameObject.Call(methodName, parameters);
 	}
 
+	// Serializes to the other views of this viewID
 	void Update () {
 		if (!isMine) return;
 		PhotonStream sent = new PhotonStream { isWriting = true };

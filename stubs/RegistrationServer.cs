@@ -1,6 +1,4 @@
-// Stand-in for the registration web server: answers r.php?username=&password=&email= on 127.0.0.1 (a free port),
-// as a proxy is asked: "duplicate" when the name is already registered, else it keeps the user and answers "created".
-using System;
+// Stand-in for the registration web server, on 127.0.0.1, asked as a proxy: "duplicate" for a name it has, else "created".
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -25,9 +23,9 @@ public class RegistrationServer {
 			using (TcpClient client = await listener.AcceptTcpClientAsync()) {
 				NetworkStream stream = client.GetStream();
 				StreamReader reader = new StreamReader(stream);
-				Uri url = new Uri(new Uri("http://localhost"), reader.ReadLine().Split(' ')[1]);
+				string name = HttpUtility.ParseQueryString(reader.ReadLine().Split(' ', '?')[2])["username"];
 				while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-				string answer = users.Add(HttpUtility.ParseQueryString(url.Query)["username"]) ? "created" : "duplicate";
+				string answer = users.Add(name) ? "created" : "duplicate";
 				stream.Write(Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + answer.Length + "\r\nConnection: close\r\n\r\n" + answer));
 			}
 		}

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only the members the game calls, in their plainest working form.
-// Host is not Unity's: it plays the engine's part for the example and the tests (one static world).
+// Stand-in for the Unity engine: the members the game calls, plainly. Host (not Unity's) plays the engine's part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,9 +10,8 @@ using System.Threading.Tasks;
 
 namespace UnityEngine {
 	public class Object {
-		string objectName;
+		public string name;
 		internal bool destroyed;
-		public virtual string name { get { return objectName; } set { objectName = value; } }
 		public static implicit operator bool (Object o) { return (object)o != null && !o.destroyed; }
 
 		public static Object Instantiate (Object original) {
@@ -25,7 +23,6 @@ namespace UnityEngine {
 				copy.gameObject = clone;
 				copy.awoken = copy.started = false;
 				clone.components.Add(copy);
-				if (copy is Transform) clone.transform = (Transform)copy;
 			}
 			Host.world.Add(clone);
 			if (clone.activeSelf) foreach (Component c in clone.components) c.Wake();
@@ -39,9 +36,7 @@ namespace UnityEngine {
 			return clone;
 		}
 
-		public static void Destroy (Object obj, float t = 0) {
-			Host.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-		}
+		public static void Destroy (Object obj, float t = 0) { Host.destroys.Add((obj, Time.time + t)); }
 
 		public static Object[] FindObjectsOfType (Type type) {
 			return Host.world.Where(g => g.activeSelf).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
@@ -50,25 +45,24 @@ namespace UnityEngine {
 
 	public class GameObject : Object {
 		internal List<Component> components = new List<Component>();
-		bool active = true;
+		public bool activeSelf { get; private set; } = true;
 		public string tag = "Untagged";
-		public Transform transform;
+		public Transform transform { get { return GetComponent<Transform>(); } }
 
 		public GameObject (string name) {
 			this.name = name;
-			transform = AddComponent<Transform>();
+			AddComponent<Transform>();
 			Host.world.Add(this);
 		}
 
 		public static GameObject Find (string name) {
-			return Host.world.FirstOrDefault(g => g.active && g.name == name);
+			return Host.world.FirstOrDefault(g => g.activeSelf && g.name == name);
 		}
 
 		public T AddComponent<T> () where T : Component, new() {
-			T c = new T();
-			c.gameObject = this;
+			T c = new T { gameObject = this, name = name };
 			components.Add(c);
-			if (active) c.Wake();
+			if (activeSelf) c.Wake();
 			return c;
 		}
 
@@ -76,11 +70,9 @@ namespace UnityEngine {
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		public void SetActive (bool value) {
-			bool wakes = value && !active;
-			active = value;
+			bool wakes = value && !activeSelf;
+			activeSelf = value;
 			if (wakes) foreach (Component c in components.ToArray()) c.Wake();
 		}
 
@@ -96,7 +88,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		internal bool awoken, started;
-		public override string name { get { return gameObject.name; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 
@@ -112,13 +103,11 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { public bool enabled = true; }
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine (IEnumerator routine) {
-			if (routine.MoveNext()) Host.routines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(this, routine));
+			if (routine.MoveNext()) Host.routines.Add((this, routine));
 		}
 	}
 
@@ -132,9 +121,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+		public static readonly Vector3 zero = new Vector3(0, 0, 0), up = new Vector3(0, 1, 0), forward = new Vector3(0, 0, 1);
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -147,17 +134,15 @@ namespace UnityEngine {
 		// Turns the direction and moves the length from a to b, as Unity's Slerp does.
 		public static Vector3 Slerp (Vector3 a, Vector3 b, float t) {
 			t = Math.Clamp(t, 0, 1);
-			float la = a.magnitude, lb = b.magnitude, angle = (float)Math.Acos(Math.Clamp(Dot(a, b) / (la * lb), -1, 1));
-			if (la == 0 || lb == 0 || angle < 1e-4f || Math.PI - angle < 1e-4f) return a + (b - a) * t;
-			Vector3 dir = a.normalized * (float)(Math.Sin((1 - t) * angle) / Math.Sin(angle)) + b.normalized * (float)(Math.Sin(t * angle) / Math.Sin(angle));
-			return dir.normalized * (la + (lb - la) * t);
+			float la = a.magnitude, lb = b.magnitude, angle = (float)Math.Acos(Math.Clamp(Dot(a, b) / (la * lb), -1, 1)), sin = (float)Math.Sin(angle);
+			if (!(sin > 1e-4f)) return a + (b - a) * t;
+			return (a.normalized * (float)Math.Sin((1 - t) * angle) + b.normalized * (float)Math.Sin(t * angle)) * ((la + (lb - la) * t) / sin);
 		}
 	}
 
 	public struct Quaternion {
 		public float x, y, z, w;
-		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		public static readonly Quaternion identity = new Quaternion { w = 1 };
 
 		public static Vector3 operator * (Quaternion q, Vector3 v) {
 			Vector3 u = new Vector3(q.x, q.y, q.z), t = Vector3.Cross(u, v) * 2;
@@ -166,29 +151,20 @@ namespace UnityEngine {
 
 		public static Quaternion FromToRotation (Vector3 from, Vector3 to) {
 			Vector3 a = from.normalized, b = to.normalized, axis = Vector3.Cross(a, b);
-			float w = 1 + Vector3.Dot(a, b);
-			if (w < 1e-6f) {
-				axis = Vector3.Cross(a, Math.Abs(a.x) < 0.9f ? new Vector3(1, 0, 0) : Vector3.up).normalized;
-				w = 0;
-			}
-			float n = (float)Math.Sqrt(Vector3.Dot(axis, axis) + w * w);
-			return new Quaternion(axis.x / n, axis.y / n, axis.z / n, w / n);
+			float w = 1 + Vector3.Dot(a, b), n = (float)Math.Sqrt(Vector3.Dot(axis, axis) + w * w);
+			return new Quaternion { x = axis.x / n, y = axis.y / n, z = axis.z / n, w = w / n };
 		}
 	}
 
 	public struct Color {
-		public float r, g, b, a;
-		public Color (float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static Color red { get { return new Color(1, 0, 0); } }
-		public static Color green { get { return new Color(0, 1, 0); } }
-		public static Color white { get { return new Color(1, 1, 1); } }
+		public float r, g, b;
+		public Color (float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
+		public static readonly Color red = new Color(1, 0, 0), green = new Color(0, 1, 0), white = new Color(1, 1, 1);
 	}
 
 	public class Sprite : Object { }
 
-	public class AudioClip : Object {
-		public float length;
-	}
+	public class AudioClip : Object { public float length; }
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
@@ -196,16 +172,13 @@ namespace UnityEngine {
 		public bool mute, loop;
 		float playingUntil;
 		public bool isPlaying { get { return Time.time < playingUntil; } }
-		public void Play () { playingUntil = loop ? float.MaxValue : Time.time + clip.length; }
-		public void PlayDelayed (float delay) { Play(); }
+		public void PlayDelayed (float delay) { playingUntil = loop ? float.MaxValue : Time.time + delay + clip.length; }
 		public void PlayOneShot (AudioClip oneShot) { playingUntil = Math.Max(playingUntil, Time.time + oneShot.length); }
 		public void Stop () { playingUntil = 0; }
 	}
 
 	public class Camera : Behaviour {
-		public static Camera main {
-			get { return Host.world.Where(g => g.activeSelf && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
-		}
+		public static Camera main { get { return (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).gameObject.tag == "MainCamera"); } }
 	}
 
 	public class Rigidbody : Component {
@@ -214,10 +187,8 @@ namespace UnityEngine {
 		public void AddForceAtPosition (Vector3 force, Vector3 position) { AddForce(force); }
 	}
 
-	// Every collider is a sphere of radius around its position.
-	public class Collider : Behaviour {
-		public float radius = 0.5f;
-	}
+	// Every collider is a sphere of radius around its position
+	public class Collider : Behaviour { public float radius = 0.5f; }
 
 	public class Collision { }
 
@@ -276,7 +247,7 @@ namespace UnityEngine {
 
 	public class AsyncOperation { }
 
-	// Loads and quits are only recorded: the host builds the next scene.
+	// Loads and quits are recorded for the host
 	public static class Application {
 		public static string loadedLevelName = "", levelToLoad;
 		public static bool quitRequested;
@@ -286,13 +257,9 @@ namespace UnityEngine {
 		public static void Quit () { quitRequested = true; }
 	}
 
-	public static class Debug {
-		public static void Log (object message) { Console.WriteLine(message); }
-	}
+	public static class Debug { public static void Log (object message) { Console.WriteLine(message); } }
 
-	public static class Time {
-		public static float time, deltaTime = 0.02f, timeScale = 1;
-	}
+	public static class Time { public static float time, deltaTime = 0.02f, timeScale = 1; }
 
 	// A real HTTP GET; HttpClient's proxy setting applies.
 	public class WWW {
@@ -300,12 +267,9 @@ namespace UnityEngine {
 		readonly Task request;
 
 		public WWW (string url) {
-			request = Task.Run(async () => {
-				try {
-					using (HttpClient client = new HttpClient()) text = await client.GetStringAsync(url);
-				} catch (Exception e) {
-					error = e.Message;
-				}
+			request = new HttpClient().GetStringAsync(url).ContinueWith(t => {
+				if (t.IsFaulted) error = t.Exception.InnerException.Message;
+				else text = t.Result;
 			});
 		}
 
@@ -317,10 +281,10 @@ namespace UnityEngine {
 
 	public static class Host {
 		internal static List<GameObject> world = new List<GameObject>();
-		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-		internal static List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
+		internal static List<(Object obj, float due)> destroys = new List<(Object, float)>();
+		internal static List<(MonoBehaviour owner, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
 
-		// A new object holding a new T, set before it wakes.
+		// A new object with a T, set before it wakes
 		public static T Add<T> (string name, Action<T> set = null) where T : Component, new() {
 			GameObject g = new GameObject(name);
 			g.SetActive(false);
@@ -330,14 +294,13 @@ namespace UnityEngine {
 			return c;
 		}
 
-		// An asset to instantiate: an object kept out of the scene.
+		// An asset: kept out of the scene
 		public static GameObject Prefab (string name) {
 			GameObject g = new GameObject(name);
 			world.Remove(g);
 			return g;
 		}
 
-		// One frame: Start for scripts not started yet, Update, a step of each coroutine, then the Destroys due.
 		public static void Frame () {
 			Time.time += Time.deltaTime * Time.timeScale;
 			Component[] live = Object.FindObjectsOfType(typeof(Behaviour)).Cast<Behaviour>().Where(b => b.enabled).ToArray();
@@ -346,14 +309,14 @@ namespace UnityEngine {
 				c.Send("Start");
 			}
 			foreach (Component c in live) c.Send("Update");
-			foreach (KeyValuePair<MonoBehaviour, IEnumerator> r in routines.ToArray()) {
-				WWW waiting = r.Value.Current as WWW;
-				if (r.Key && waiting != null && !waiting.isDone) continue;
-				if (!r.Key || !r.Value.MoveNext()) routines.Remove(r);
+			foreach (var r in routines.ToArray()) {
+				WWW waiting = r.routine.Current as WWW;
+				if (r.owner && waiting != null && !waiting.isDone) continue;
+				if (!r.owner || !r.routine.MoveNext()) routines.Remove(r);
 			}
-			foreach (KeyValuePair<Object, float> d in destroys.ToArray().Where(d => d.Value <= Time.time)) {
+			foreach (var d in destroys.ToArray().Where(d => d.due <= Time.time)) {
 				destroys.Remove(d);
-				Remove(d.Key);
+				Remove(d.obj);
 			}
 		}
 
@@ -365,7 +328,7 @@ namespace UnityEngine {
 			if (g != null && world.Remove(g)) foreach (Component part in g.components) part.destroyed = true;
 		}
 
-		// A new, empty world: no objects, saved settings, records, rooms or time.
+		// A new, empty world
 		public static void Reset () {
 			foreach (GameObject g in world.ToArray()) Remove(g);
 			routines.Clear();
@@ -373,7 +336,6 @@ namespace UnityEngine {
 			PlayerPrefs.DeleteAll();
 			Time.time = 0;
 			Time.timeScale = 1;
-			Application.loadedLevelName = "";
 			Application.levelToLoad = null;
 			Application.quitRequested = false;
 			PhotonNetwork.Reset();
