@@ -1,23 +1,11 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts in a new, empty world.
 public abstract class Scene {
 	protected Scene () {
 		Host.Reset();
-	}
-
-	protected static string Logged (Action action) {
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		action();
-		Console.SetOut(console);
-		return log.ToString();
 	}
 
 	protected static GameObject Hidden (string name) {
@@ -25,4 +13,6 @@ public abstract class Scene {
 		g.SetActive(false);
 		return g;
 	}
+
+	protected static string Of (params object[] values) { return string.Join(" ", values); }
 }
