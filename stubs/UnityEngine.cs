@@ -21,6 +21,7 @@ namespace UnityEngine {
 			foreach (Component c in from.components) {
 				Component copy = (Component)c.MemberwiseClone();
 				copy.gameObject = clone;
+				copy.name = clone.name;
 				copy.awoken = copy.started = false;
 				clone.components.Add(copy);
 			}
