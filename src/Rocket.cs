@@ -20,7 +20,7 @@ public class Rocket : MonoBehaviour {
 				float hitDamage = 0;
 				int dis = (int)(Vector3.Distance(myTransform.position, col.transform.position));
 				if(dis < 10){
-					hitDamage = damage/dis;
+					hitDamage = damage/System.Math.Max(dis, 1);
 				}
 				Health hs = col.transform.parent.transform.parent.gameObject.GetComponent<Health>();
 				

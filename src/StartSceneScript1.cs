@@ -8,10 +8,10 @@ public class StartSceneScript1 : MonoBehaviour {
 	void OnEnable () {
 		nameField = GameObject.Find("InputFieldName").GetComponent<InputField>();
 		userName = Environment.UserName;
+		nameField.text = userName;
 	}
 
 	void Update(){
-		nameField.text = userName;
 	}
 
 	public void BtnLogin(){

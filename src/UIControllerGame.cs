@@ -113,7 +113,7 @@ public class UIControllerGame : MonoBehaviour {
 
 		if (mode == FloatTextMode.Money) {
 			if (value < 0) {
-				FTS.SetText ("-С$" + ((int)value).ToString (), Color.red);
+				FTS.SetText ("-С$" + ((int)-value).ToString (), Color.red);
 			} else {
 				FTS.SetText ("+С$" + ((int)value).ToString (), Color.green);
 			}

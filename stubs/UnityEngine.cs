@@ -132,7 +132,6 @@ namespace UnityEngine {
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
-		// Turns the direction and moves the length from a to b, as Unity's Slerp does.
 		public static Vector3 Slerp (Vector3 a, Vector3 b, float t) {
 			t = Math.Clamp(t, 0, 1);
 			float la = a.magnitude, lb = b.magnitude, angle = (float)Math.Acos(Math.Clamp(Dot(a, b) / (la * lb), -1, 1)), sin = (float)Math.Sin(angle);

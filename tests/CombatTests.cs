@@ -37,10 +37,11 @@ public class CombatTests : Scene {
 		Health car = body.parent.gameObject.AddComponent<Health>();
 		Part("Fire", new Vector3(0, 0, 2.5f), "Fire").transform.parent = body;
 		Part("Fire", new Vector3(0, 0, 12.5f), "Fire").transform.parent = body;
+		Part("Fire", Vector3.zero, "Fire").transform.parent = body;
 		Rigidbody crate = Part("Crate", new Vector3(3, 0, 0)).AddComponent<Rigidbody>();
 		Host.Frame();
 		rocket.gameObject.SendMessage("OnCollisionEnter", new Collision());
-		Assert.Equal("3500 82.5 100", Of(rocket.GetComponent<Rigidbody>().velocity.z, car.health, crate.velocity.z));
+		Assert.Equal("3500 47.5 100", Of(rocket.GetComponent<Rigidbody>().velocity.z, car.health, crate.velocity.z));
 		Host.Frame();
 		Assert.False(rocket);
 		Assert.NotNull(GameObject.Find("Boom(Clone)"));

@@ -28,14 +28,15 @@ public class StartTests : Scene {
 	public void NameScreenLogsInWithTheUserNameAndRefusesAnEmptyOne () {
 		InputField field = Host.Add<InputField>("InputFieldName");
 		StartSceneScript1 start = Host.Add<StartSceneScript1>("Start");
-		Host.Frame();
+		Assert.Equal(Environment.UserName, field.text);
 		field.text = "";
 		start.BtnLogin();
 		Assert.Null(Application.levelToLoad);
+		field.text = "ann";
 		Host.Frame();
 		start.BtnLogin();
 		start.BtnExit();
-		Assert.Equal(Of(Environment.UserName, 1, true), Of(PhotonNetwork.playerName, Application.levelToLoad, Application.quitRequested));
+		Assert.Equal(Of("ann", 1, true), Of(PhotonNetwork.playerName, Application.levelToLoad, Application.quitRequested));
 	}
 
 	static string Register (string name, string email) {
