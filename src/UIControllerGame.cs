@@ -105,11 +105,11 @@ public class UIControllerGame : MonoBehaviour {
 		}
 	}
 
-	public void ShowFloatText(FloatTextMode mode, float value, CarSettings targetSettigns){
+	public void ShowFloatText(FloatTextMode mode, float value, CarSettings targetSettings){
 		GameObject clone = Instantiate(floatTextPrefab) as GameObject;		
 
 		FlowTextScript FTS = clone.GetComponent<FlowTextScript> ();
-		FTS.SetToTargetPosition (targetSettigns.transform);
+		FTS.SetToTargetPosition (targetSettings.transform);
 
 		if (mode == FloatTextMode.Money) {
 			if (value < 0) {
@@ -119,7 +119,7 @@ public class UIControllerGame : MonoBehaviour {
 			}
 		} else if (mode == FloatTextMode.Point) {
 			if (value < 0) {
-				if (targetSettigns.controls == VehicleControls.Player)
+				if (targetSettings.controls == VehicleControls.Player)
 				{
 					FTS.SetText( ((int)value).ToString (), Color.red);
 				}

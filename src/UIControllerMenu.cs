@@ -27,7 +27,7 @@ public class UIControllerMenu : MonoBehaviour {
 	private Dictionary<Transform, int> mapList = new Dictionary<Transform, int>();
 	private Transform lastTarget;
 
-	private MapItem latsTargetMapItem;
+	private MapItem lastTargetMapItem;
 
 	public string[] gameModeNames = {"FREE STYLE", "SURVIVAL", "TIME CHALLANGE", "DEATHMATCH"};
 	private Dictionary<GameMode, string> gameModeNamesList = new Dictionary<GameMode, string>();
@@ -83,7 +83,7 @@ public class UIControllerMenu : MonoBehaviour {
 			}
 		} else if (scrollView == mapScrollView) {		
 			mapShopController.ItemByIndex(mapList[target]);	
-			latsTargetMapItem = target.GetComponent<MapItem>();
+			lastTargetMapItem = target.GetComponent<MapItem>();
 		}
 	}
 
@@ -117,7 +117,7 @@ public class UIControllerMenu : MonoBehaviour {
 	}
 
 	public void LoadLevel(){	
-		StartCoroutine (LoadNewLevel (latsTargetMapItem.mapData.sceneName));
+		StartCoroutine (LoadNewLevel (lastTargetMapItem.mapData.sceneName));
 	}
 
 	private IEnumerator LoadNewLevel(string levelName)
