@@ -22,13 +22,13 @@ public class Rocket : MonoBehaviour {
 				if(dis < 10){
 					hitDamage = damage/System.Math.Max(dis, 1);
 				}
-				Health hs = col.transform.parent.transform.parent.gameObject.GetComponent<Health>();
+				Health health = col.transform.parent.parent.GetComponent<Health>();
 				
-				if(hs != null){
-					PhotonView repImScript = hs.GetComponent<PhotonView>();
-					if(repImScript != null){
+				if(health != null){
+					PhotonView targetView = health.GetComponent<PhotonView>();
+					if(targetView != null){
 						int viewId = gameObject.GetComponent<PhotonView>().viewID;
-						hs.GetComponent<PhotonView>().RPC("TakeDamage",PhotonTargets.AllBuffered, hitDamage, viewId);
+						targetView.RPC("TakeDamage",PhotonTargets.AllBuffered, hitDamage, viewId);
 					}
 				}
 			}
