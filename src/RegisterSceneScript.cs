@@ -26,7 +26,7 @@ public class RegisterSceneScript : MonoBehaviour {
 				}
 		else{
 			requestUrl = url+"?username="+WWW.EscapeURL(inputFieldUserName.text)+"&password="+WWW.EscapeURL(inputFieldPassword.text)+"&email="+WWW.EscapeURL(inputFieldEmail.text);
-			StartCoroutine(GetR());
+			StartCoroutine(SendRegistration());
 		}
 	}
 	
@@ -34,18 +34,18 @@ public class RegisterSceneScript : MonoBehaviour {
 		Application.LoadLevel("StartScene");
 	}
 
-	IEnumerator GetR(){
+	IEnumerator SendRegistration(){
 		textRegister.text = "loading...";
 		// Запрос
-		WWW hs_get = new WWW( requestUrl );
+		WWW request = new WWW( requestUrl );
 
 		// Ответ
-		yield return hs_get;
+		yield return request;
 		
-		if( hs_get.error != null ) {
+		if( request.error != null ) {
 			textRegister.text = "error";
 		} else {
-			if(hs_get.text.Remove(1) == "d"){
+			if(request.text.Remove(1) == "d"){
 				textRegister.text = "name already exists";
 			} else {
 				textRegister.text = "user created";
