@@ -20,8 +20,8 @@ public class SoundController : MonoBehaviour {
 		mp = MusicPlayer.Instance;
 		sp = SoundPlayer.Instance;		
 		
-		isSoundMuted = PlayerPrefs.GetInt(soundMuteKey, 1) == 1 ? false : true;
-		isMusicMuted = PlayerPrefs.GetInt(musicMuteKey, 1) == 1 ? false : true;
+		isSoundMuted = PlayerPrefs.GetInt(soundMuteKey, 1) != 1;
+		isMusicMuted = PlayerPrefs.GetInt(musicMuteKey, 1) != 1;
 		
 		sp.MuteSounds(isSoundMuted);
 		mp.MuteMusic(isMusicMuted);
