@@ -13,14 +13,14 @@ public class SphereBullet : MonoBehaviour {
 			}
 			
 			if(hit.collider.gameObject.tag =="Fire"){
-			Quaternion sp1 = Quaternion.FromToRotation(Vector3.up, hit.normal); 
+			Quaternion rotation = Quaternion.FromToRotation(Vector3.up, hit.normal); 
 		
-			Instantiate(sparksMinigunPrefab, hit.point + (hit.normal*0.001f), sp1);
+			Instantiate(sparksMinigunPrefab, hit.point + (hit.normal*0.001f), rotation);
 			}
 			
 			if(hit.collider.gameObject.tag !="Fire"){
-				Quaternion sp = Quaternion.FromToRotation(Vector3.up, hit.normal);
-				Instantiate(sparksGroundPrefab, hit.point + (hit.normal*0.001f), sp);
+				Quaternion rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
+				Instantiate(sparksGroundPrefab, hit.point + (hit.normal*0.001f), rotation);
 			}
 		}
 		Destroy(gameObject);
