@@ -108,26 +108,26 @@ public class UIControllerGame : MonoBehaviour {
 	public void ShowFloatText(FloatTextMode mode, float value, CarSettings targetSettings){
 		GameObject clone = Instantiate(floatTextPrefab) as GameObject;		
 
-		FlowTextScript FTS = clone.GetComponent<FlowTextScript> ();
-		FTS.SetToTargetPosition (targetSettings.transform);
+		FlowTextScript floatText = clone.GetComponent<FlowTextScript> ();
+		floatText.SetToTargetPosition (targetSettings.transform);
 
 		if (mode == FloatTextMode.Money) {
 			if (value < 0) {
-				FTS.SetText ("-С$" + ((int)-value).ToString (), Color.red);
+				floatText.SetText ("-С$" + ((int)-value).ToString (), Color.red);
 			} else {
-				FTS.SetText ("+С$" + ((int)value).ToString (), Color.green);
+				floatText.SetText ("+С$" + ((int)value).ToString (), Color.green);
 			}
 		} else if (mode == FloatTextMode.Point) {
 			if (value < 0) {
 				if (targetSettings.controls == VehicleControls.Player)
 				{
-					FTS.SetText( ((int)value).ToString (), Color.red);
+					floatText.SetText( ((int)value).ToString (), Color.red);
 				}
 				else { 
-					FTS.SetText( ((int)value).ToString (), Color.white);	
+					floatText.SetText( ((int)value).ToString (), Color.white);	
 				}		
 			} else {
-				FTS.SetText ("+" + ((int)value).ToString (), Color.green);
+				floatText.SetText ("+" + ((int)value).ToString (), Color.green);
 			}
 		}
 	}
